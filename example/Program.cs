@@ -39,7 +39,11 @@ Console.WriteLine($"5. CamAnimEnd: camera there {GameObject.Find("Camera") != nu
 ui.Btn_Next();
 Engine.Frame(0.5f);
 Engine.Frame(0.5f);
-Menu("6. next");
+Console.WriteLine($"6. next: build index {SceneManager.GetActiveScene().buildIndex}");
+GameObject.Find("UICanvas").GetComponent<UIScript>().BtnLevels();
+Engine.Frame(0.5f);
+Engine.Frame(0.5f);
+Menu("7. levels");
 
 void Menu(string step)
 {

@@ -15,9 +15,9 @@ public static class Scenes
         return gameObject;
     }
 
-    // 0 and 1, the splash and the main menu, are not in this code.
+    // 0 and 1, the splash and the main menu, are not in this code; of the second level, at 4, only its canvas is.
     public static void Install() =>
-        Engine.BuildList.AddRange(new Action[] { () => { }, () => { }, () => LevelMenu(), () => FirstLevel() });
+        Engine.BuildList.AddRange(new Action[] { () => { }, () => { }, () => LevelMenu(), () => FirstLevel(), () => Canvas() });
 
     // Build index 2: button b opens build index b + 3, and its second child carries the lock image.
     public static LevelSelection LevelMenu(int buttons = 5)

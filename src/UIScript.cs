@@ -60,9 +60,9 @@ public class UIScript : MonoBehaviour
 
     void Update()
     {
-        // Escape, which is the Android back key, only closes the objective panel and restores
-        // time.
-        if (Input.GetKeyDown(KeyCode.Escape))
+        // Escape, which is the Android back key, only closes the objective panel, while it shows,
+        // and restores time.
+        if (Input.GetKeyDown(KeyCode.Escape) && objective.activeSelf)
         {
             BtnOk();
         }
@@ -122,7 +122,7 @@ public class UIScript : MonoBehaviour
 
     public void Btn_MainMenu()
     {
-        // Restart, Next, Levels and this button all load build index 2.
+        // Levels and this button load build index 2, the level menu.
         LoadTheLevel(2);
     }
 
@@ -138,7 +138,7 @@ public class UIScript : MonoBehaviour
 
         // timeScale is global and carries into the next scene, so it is restored before loading.
         Time.timeScale = 1;
-        LoadTheLevel(2);
+        LoadTheLevel(SceneManager.GetActiveScene().buildIndex);
     }
 
     public void Btn_Resume()
@@ -156,7 +156,9 @@ public class UIScript : MonoBehaviour
 
         Time.timeScale = 1;
 
-        LoadTheLevel(2);
+        // The last level has no next one, so it goes back to the level menu.
+        int next = SceneManager.GetActiveScene().buildIndex + 1;
+        LoadTheLevel(next < SceneManager.sceneCountInBuildSettings ? next : 2);
 
     }
 

@@ -18,8 +18,9 @@ public class check_map : MonoBehaviour {
             if (GameObject.Find("UICanvas").gameObject.GetComponent<UIScript>().current_enemy ==1)
             {
                 GameObject.Find("UICanvas").gameObject.GetComponent<UIScript>().Display_value();
-                // The object stays active, so each new entry calls Dia_Success again.
                 GameObject.Find("UICanvas").gameObject.GetComponent<UIScript>().Dia_Success();
+                // Hidden, as level_cleared is, so a new entry does not win again.
+                gameObject.SetActive(false);
 
             }
             else

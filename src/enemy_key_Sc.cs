@@ -13,10 +13,12 @@ public class enemy_key_Sc : MonoBehaviour {
 	}
 
     /// <summary>
-    /// OnDestroy also fires when the scene unloads, not only on death.
+    /// OnDestroy also fires when the scene unloads, not only on death; then the key stays hidden.
     /// </summary>
     void OnDestroy()
     {
+        if (!gameObject.scene.isLoaded)
+            return;
         key.gameObject.SetActive(true);
         script.ShowMessage("Pick up Key and open the door");
     }

@@ -31,6 +31,8 @@ public class game_over_player : MonoBehaviour {
             GameObject.Find("UICanvas").GetComponent<UIScript>().Dia_Failed();
             // Cleared so each g_over call shows the dialog once.
             Game_over = false;
+            // Disabling stops Update, so no more calls are queued and the dialog shows once.
+            enabled = false;
 
         }
     }

@@ -17,13 +17,13 @@ public class rotate_bag : MonoBehaviour {
     {
         if (rotating)
         {
-            // Both ends are constants. With deltaTime 0.02, X is set to -90 + 90 × 0.02 = -88.2.
+            // As in rotatte, each frame covers a deltaTime fraction of the gap from the current rotation.
             Vector3 destinationRotation = new Vector3(0, 20, 20);
             Vector3 initialRotation = new Vector3(-90, 20, 20);
-            if (Vector3.Distance(initialRotation, destinationRotation) > 0.01f)
+            if (Quaternion.Angle(transform.rotation, Quaternion.Euler(destinationRotation)) > 0.01f)
             {
                 
-                transform.eulerAngles = Vector3.Lerp(initialRotation, destinationRotation, Time.deltaTime);
+                transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.Euler(destinationRotation), Time.deltaTime);
             }
             else
             {

@@ -11,11 +11,11 @@ public class rotatte : MonoBehaviour {
 		if(rotating)
 		{
 			Vector3 destinationRotation = new Vector3(-90,0,0);
-			if(Vector3.Distance(transform.eulerAngles,destinationRotation)>0.01f)
+			if(Quaternion.Angle(transform.rotation,Quaternion.Euler(destinationRotation))>0.01f)
 			{
 				// Each frame covers a deltaTime fraction of the remaining gap. For example, 0.02
 				// of 90 degrees is 1.8.
-				transform.eulerAngles = Vector3.Lerp(transform.rotation.eulerAngles,destinationRotation,Time.deltaTime);
+				transform.rotation = Quaternion.Lerp(transform.rotation,Quaternion.Euler(destinationRotation),Time.deltaTime);
 			}else
 			{
 				transform.eulerAngles = destinationRotation;

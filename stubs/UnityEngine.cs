@@ -41,6 +41,7 @@ namespace UnityEngine
         }
 
         public GameObject gameObject => this;
+        public SceneManagement.Scene scene => SceneManagement.SceneManager.GetActiveScene();
         public bool activeSelf { get; private set; } = true;
         public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
         public void SetActive(bool value) => activeSelf = value;
@@ -89,10 +90,20 @@ namespace UnityEngine
     public class Transform : Component
     {
         internal readonly List<Transform> children = new List<Transform>();
-        public Vector3 position, eulerAngles;
+        public Vector3 position;
+        Vector3 angles;
         public Transform parent { get; private set; }
         public Transform root => parent == null ? this : parent.root;
-        public Quaternion rotation => new Quaternion { eulerAngles = eulerAngles };
+        public Quaternion rotation { get => Quaternion.Euler(angles); set => eulerAngles = value.eulerAngles; }
+
+        // As in Unity, the angles are read back in the 0 to 360 range.
+        public Vector3 eulerAngles
+        {
+            get => angles;
+            set => angles = new Vector3(Repeat(value.x), Repeat(value.y), Repeat(value.z));
+        }
+
+        static float Repeat(float angle) => angle - 360 * (float)Math.Floor(angle / 360);
         public Transform GetChild(int index) => children[index];
         public void Rotate(Vector3 eulers) => eulerAngles = eulerAngles + eulers;
 
@@ -129,10 +140,47 @@ namespace UnityEngine
         public override string ToString() => $"({x}, {y}, {z})";
     }
 
-    // Keeps the Euler angles it was made from; no quaternion maths is needed by the scripts.
+    // A unit quaternion; Euler angles turn about z, then x, then y, as in Unity.
     public struct Quaternion
     {
-        public Vector3 eulerAngles;
+        public float x, y, z, w;
+
+        public static Quaternion Euler(Vector3 euler)
+        {
+            double r = Math.PI / 360, cx = Math.Cos(euler.x * r), sx = Math.Sin(euler.x * r), cy = Math.Cos(euler.y * r),
+                sy = Math.Sin(euler.y * r), cz = Math.Cos(euler.z * r), sz = Math.Sin(euler.z * r);
+            return new Quaternion
+            {
+                x = (float)(cy * sx * cz + sy * cx * sz), y = (float)(sy * cx * cz - cy * sx * sz),
+                z = (float)(cy * cx * sz - sy * sx * cz), w = (float)(cy * cx * cz + sy * sx * sz),
+            };
+        }
+
+        public Vector3 eulerAngles
+        {
+            get
+            {
+                double d = 180 / Math.PI;
+                return new Vector3((float)(Math.Asin(Math.Clamp(2 * (w * x - y * z), -1, 1)) * d),
+                    (float)(Math.Atan2(2 * (w * y + x * z), 1 - 2 * (x * x + y * y)) * d),
+                    (float)(Math.Atan2(2 * (w * z + x * y), 1 - 2 * (x * x + z * z)) * d));
+            }
+        }
+
+        static double Dot(Quaternion a, Quaternion b) => a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
+
+        public static float Angle(Quaternion a, Quaternion b) =>
+            (float)(Math.Acos(Math.Min(Math.Abs(Dot(a, b)), 1)) * 360 / Math.PI);
+
+        // Blends along the shorter way, then normalises.
+        public static Quaternion Lerp(Quaternion a, Quaternion b, float t)
+        {
+            t = Math.Clamp(t, 0f, 1f);
+            float s = Dot(a, b) < 0 ? -t : t, u = 1 - t;
+            var q = new Quaternion { x = u * a.x + s * b.x, y = u * a.y + s * b.y, z = u * a.z + s * b.z, w = u * a.w + s * b.w };
+            var length = (float)Math.Sqrt(Dot(q, q));
+            return new Quaternion { x = q.x / length, y = q.y / length, z = q.z / length, w = q.w / length };
+        }
     }
 
     public static class Time
@@ -205,6 +253,7 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public int buildIndex { get; internal set; }
+        public bool isLoaded { get; internal set; }
     }
 
     public static class SceneManager
@@ -216,7 +265,8 @@ namespace UnityEngine.SceneManagement
             return operation;
         }
 
-        public static Scene GetActiveScene() => new Scene { buildIndex = Engine.ActiveScene };
+        public static int sceneCountInBuildSettings => Engine.BuildList.Count;
+        public static Scene GetActiveScene() => new Scene { buildIndex = Engine.ActiveScene, isLoaded = !Engine.Unloading };
     }
 }
 

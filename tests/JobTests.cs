@@ -114,6 +114,7 @@ public class JobTests
     {
         var ui = Scenes.Canvas();
         ui.Btn_Paused();
+        Engine.Frame(0.5f, KeyCode.Escape);
         Assert.True(Time.timeScale == 0 && ui.dia_pause.activeSelf && UIScript.isGamePuased);
         ui.Btn_Resume();
         Assert.True(Time.timeScale == 1 && !ui.dia_pause.activeSelf && !UIScript.isGamePuased);
@@ -161,20 +162,20 @@ public class JobTests
     }
 
     [Fact]
-    public void DialogButtons_LoadTheLevelMenu_RestartAndNextRestoreTime()
+    public void DialogButtons_RestartAndNextLoadTheirLevel_OthersTheLevelMenu_RestartAndNextRestoreTime()
     {
-        var buttons = new Action<UIScript>[] { u => u.Btn_Restart(), u => u.Btn_Next(), u => u.Btn_MainMenu(), u => u.BtnLevels() };
+        var buttons = new (Action<UIScript> press, int from, int to)[] { (u => u.Btn_Restart(), 3, 3), (u => u.Btn_Next(), 3, 4),
+            (u => u.Btn_Next(), 4, 2), (u => u.Btn_MainMenu(), 3, 2), (u => u.BtnLevels(), 3, 2) };
         for (int b = 0; b < buttons.Length; b++)
         {
             Engine.Reset();
             Scenes.Install();
-            Engine.BuildList.Add(() => Scenes.Canvas());
-            Engine.LoadScene(4);
+            Engine.LoadScene(buttons[b].from);
             Time.timeScale = 0;
-            buttons[b](GameObject.Find("UICanvas").GetComponent<UIScript>());
-            Assert.Equal(b < 2 ? 1 : 0, Time.timeScale);
+            buttons[b].press(GameObject.Find("UICanvas").GetComponent<UIScript>());
+            Assert.Equal(b < 3 ? 1 : 0, Time.timeScale);
             Run(2);
-            Assert.Equal(2, SceneManager.GetActiveScene().buildIndex);
+            Assert.Equal(buttons[b].to, SceneManager.GetActiveScene().buildIndex);
         }
     }
 
@@ -397,9 +398,11 @@ public class JobTests
         Run(2);
         Assert.Equal(new Vector3(0, 20, 0), key.transform.eulerAngles);
         Assert.Equal(new Vector3(0, 0, 20), part.transform.eulerAngles);
-        Assert.Equal(new Vector3(-67.5f, 0, 0), lid.transform.eulerAngles);
-        Engine.Frame(0.25f);
-        Assert.Equal(new Vector3(-67.5f, 20, 20), bag.transform.eulerAngles);
+        Assert.Equal(292.5f, lid.transform.eulerAngles.x, 0.01f);
+        Run(20);
+        Assert.False(lid.rotating || bag.rotating);
+        Assert.Equal(new Vector3(270, 0, 0), lid.transform.eulerAngles);
+        Assert.Equal(new Vector3(0, 20, 20), bag.transform.eulerAngles);
     }
 
     [Fact]
