@@ -19,7 +19,6 @@ public class rotate_bag : MonoBehaviour {
         {
             // As in rotatte, each frame covers a deltaTime fraction of the gap from the current rotation.
             Vector3 destinationRotation = new Vector3(0, 20, 20);
-            Vector3 initialRotation = new Vector3(-90, 20, 20);
             if (Quaternion.Angle(transform.rotation, Quaternion.Euler(destinationRotation)) > 0.01f)
             {
                 
