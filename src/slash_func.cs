@@ -5,13 +5,13 @@ using UnityEngine;
 /// </summary>
 public class slash_func : MonoBehaviour {
 
-    private AudioSource srccc;
+    private AudioSource audioSource;
 
 	// Use this for initialization
 	void Start () {
 
         // Cached once, so an AudioSource must be on this object at Start.
-        srccc = gameObject.GetComponent<AudioSource>();
+        audioSource = gameObject.GetComponent<AudioSource>();
 	
 	}
 
@@ -22,7 +22,7 @@ public class slash_func : MonoBehaviour {
     
     public void click()
     {
-        srccc.Play();
+        audioSource.Play();
     }
 
    
