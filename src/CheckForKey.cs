@@ -37,14 +37,14 @@ public class CheckForKey : MonoBehaviour
 
                 // Success UI appears two seconds after the doors start rotating; the string must
                 // match the method name.
-                Invoke("Method",2);
+                Invoke("ShowSuccess",2);
                
                 
             }
         }
     }
 
-    void Method()
+    void ShowSuccess()
     {
         canvasScript.Display_value();
         canvasScript.Dia_Success();

@@ -37,14 +37,14 @@ public class IntoTheEyes : MonoBehaviour
         {
             check = true;
             script.ShowMessage("Mission incomplete ! You are visible in Camera.");
-            Invoke("Method", 1.5f);
+            Invoke("ShowFailed", 1.5f);
 
         }
 
 
     }
 
-    void Method()
+    void ShowFailed()
     {
         script.Dia_Failed();
         script.Dia_Failed();
