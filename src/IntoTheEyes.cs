@@ -47,7 +47,6 @@ public class IntoTheEyes : MonoBehaviour
     void ShowFailed()
     {
         script.Dia_Failed();
-        script.Dia_Failed();
 
 
     }
