@@ -121,20 +121,20 @@ public class LevelSelection : MonoBehaviour
 
     public GameObject loadingScreenBG;
     public Slider progresBar;
-    public void LoadTheLevel (int a)
+    public void LoadTheLevel (int buildIndex)
     {
         loadingScreenBG.gameObject.SetActive(true);
         progresBar.gameObject.SetActive(true);
-        StartCoroutine(LoadLevelWithRealProgressBar(a));
+        StartCoroutine(LoadLevelWithRealProgressBar(buildIndex));
     }
 
     /// <summary>
     /// Loading reports progress from 0 to 0.9 before activation, so the bar is pushed to full once
     /// it reaches 0.9.
     /// </summary>
-    IEnumerator LoadLevelWithRealProgressBar(int a)
+    IEnumerator LoadLevelWithRealProgressBar(int buildIndex)
     {
-        ao = SceneManager.LoadSceneAsync(a);
+        ao = SceneManager.LoadSceneAsync(buildIndex);
 
         ao.allowSceneActivation = true;
 

@@ -171,16 +171,16 @@ public class UIScript : MonoBehaviour
     {
         LoadTheLevel(2);
     }
-    public void LoadTheLevel (int a)
+    public void LoadTheLevel (int buildIndex)
     {
         loadingScreenBG.gameObject.SetActive(true);
         progresBar.gameObject.SetActive(true);
-        StartCoroutine(LoadLevelWithRealProgressBar(a));
+        StartCoroutine(LoadLevelWithRealProgressBar(buildIndex));
     }
 
-    IEnumerator LoadLevelWithRealProgressBar(int a)
+    IEnumerator LoadLevelWithRealProgressBar(int buildIndex)
     {
-        ao = SceneManager.LoadSceneAsync(a);
+        ao = SceneManager.LoadSceneAsync(buildIndex);
 
         ao.allowSceneActivation = true;
 
