@@ -41,7 +41,7 @@ public class EnemyDetectPlayer : MonoBehaviour
                     check = true;
                     enemyManager.ISawPlayer();
                     // Disabling stops Update, so the manager counts this enemy only once.
-                    GetComponent<EnemyDetectPlayer>().enabled = false;
+                    enabled = false;
                 }
             }
             

@@ -33,7 +33,7 @@ public class game_over_enemy : MonoBehaviour {
             // current_enemy lives on UIScript and is shared by every enemy script.
             GameObject.Find("UICanvas").gameObject.GetComponent<UIScript>().current_enemy--;
             // Disabling stops Update, so this enemy lowers the count only once.
-            GetComponent<game_over_enemy>().enabled = false;
+            enabled = false;
             // Success fires at 0, unlike check_map, which waits for 1.
             if(GameObject.Find("UICanvas").gameObject.GetComponent<UIScript>().current_enemy == 0)
             {
