@@ -3,7 +3,6 @@ using UnityEngine;
 public class CheckForKey : MonoBehaviour
 {
     private HaveKey key;
-    private bool iHaveKey;
     public TweenRotation[] doors = null;
     private UIScript canvasScript;
 
@@ -18,8 +17,7 @@ public class CheckForKey : MonoBehaviour
     {
         if(other.transform.tag == "Player")
         {
-            iHaveKey = key.GetKey();
-            if (!iHaveKey)
+            if (!key.GetKey())
             {
                 canvasScript.ShowMessage("Please Pick key to unlock the door.");
             }
